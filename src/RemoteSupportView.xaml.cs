@@ -67,14 +67,14 @@ namespace PCSuiteViewer
 
                 // Each entry needs at least two child nodes: the first is a colour string for
                 // BrushConverter, such as "Red" or "#FF0000", the second is the line text.
-                foreach (XmlNode supportEntryXMLNodes in xml.GetXmlNodeByName($"{_XmlRoot}/SupportEntry"))
+                foreach (XmlNode supportEntryXmlNode in xml.GetXmlNodeByName($"{_XmlRoot}/SupportEntry"))
                 {
-                    var clrString = supportEntryXMLNodes.ChildNodes[0].InnerText;
-                    var colorClass = (SolidColorBrush)new BrushConverter().ConvertFromString(clrString);
-                    var entry = supportEntryXMLNodes.ChildNodes[1].InnerText;
+                    var clrString = supportEntryXmlNode.ChildNodes[0].InnerText;
+                    var entryBrush = (SolidColorBrush)new BrushConverter().ConvertFromString(clrString);
+                    var entry = supportEntryXmlNode.ChildNodes[1].InnerText;
                     LISTV_Content.Items.Add(new ListViewItem(){Content = new TextBlock()
                     {
-                        Text =  entry, Foreground = colorClass
+                        Text =  entry, Foreground = entryBrush
                     } });
 
                     // Selecting the newest item each pass leaves the list scrolled to the last
